@@ -1,23 +1,13 @@
 using Assests.SDKManager.Scripts.Services.Ads;
 using Assests.SDKManager.Scripts.Services.Extentions;
-using Assests.SDKManager.Scripts.Services.Purchase;
 using Core;
-using Core.Analytics;
-using Core.Chat;
 using Core.Events;
-using Core.Registry;
-using Core.Server;
 using Core.Utils;
-using DrawIt.Gameplay;
 using Kanga;
-using Kanga.Client;
 using Kanga.Market;
-using Kanga.Moderation;
 using Kanga.Utils;
 using TensorFlow;
-using TMPro;
 using UnityEngine;
-using DrawIt.Customisation.ChaacterColor;
 using Core.Audio;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using Core.Events;
-using Core.Registry;
 using Core.Utils;
 using Kanga.Market;
 using UnityEngine;

@@ -1,12 +1,9 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.Purchasing;
 using KangaObjects;
 using Core.Utils;
-using Core.Analytics;
 using Kanga;
 using Kanga.Market;
-using Gameplay;
 using DrawItServerObject;
 using DrawItServerObject.WordPacks;
 using Pack = DrawItServerObject.WordPacks.Pack;
@@ -53,7 +50,7 @@ public class GridWordPackCell : MonoBehaviour
         m_iconImage.texture = accessor.displayTexture;
         // The VIP icon is only ever switched on here, never off, so a reused cell keeps it shown
         // after a non-VIP pack.
-        if(m_packInvItem.itemRarityVipID == "drawit_item_rarity_vip_pack")
+        if(m_packInvItem.itemRarityID == "drawit_item_rarity_vip_pack")
         {
             VipIcon.SetActive(true);
         }

@@ -3,9 +3,7 @@ using KangaObjects;
 using Kanga;
 using Kanga.Market;
 using Core.Utils;
-using Core.Analytics;
 using Core.Localisation;
-using Core.Networking;
 using Assests.SDKManager.Scripts.Services;
 
 /// <summary>

@@ -1,15 +1,12 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Core.Analytics;
 using Core.Utils;
 using Core.Localisation;
 using Kanga;
 using UI;
 using Core.Audio;
 using Core.XP;
-using Core.Input;
 using Kanga.Market;
-using Gameplay;
 using Assests.SDKManager.Scripts.Services;
 using Assests.SDKManager.Scripts.Services.Analytics;
 using Assests.SDKManager.Scripts.Services.Ads;

@@ -2,17 +2,12 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Kanga;
-using Kanga.Analytics;
 using Kanga.Market;
 using KangaObjects;
 using Core.Audio;
-using Core.Data;
 using Core.Localisation;
 using Core.Utils;
 using Core;
-using Core.Logger;
-using Core.Analytics;
-using Assests.SDKManager.Scripts.Services.Utils.DIExtension;
 using Assests.SDKManager.Scripts.Services.Ads;
 
 using Assests.SDKManager.Scripts.Services.Extentions;

@@ -1,21 +1,17 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Core.Analytics;
 using Core.Utils;
 using Core.Localisation;
 using Kanga;
 using UI;
 using Core.Audio;
-using Core.Input;
 using Kanga.Market;
-using Gameplay;
 using Assests.SDKManager.Scripts.Services.RedeemCode;
 using Assests.SDKManager.Scripts.GameConfig;
 using Assests.SDKManager.Scripts.Services.Analytics;
 using Core.XP;
 using Assests.SDKManager.Scripts.Services;
 using Assests.SDKManager.Scripts.Services.Extentions;
-using Core.Shop;
 
 ///<summary>
 /// Lets the player enter a redeem code

@@ -1,5 +1,4 @@
 using Core.Utils;
-using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
 using Core.Audio;

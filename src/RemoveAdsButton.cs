@@ -1,7 +1,6 @@
 using Assests.SDKManager.Scripts.Services.GameData;
 using Core.Audio;
 using Core.Utils;
-using Kanga.Localisation.UI;
 using UnityEngine;
 
 public class RemoveAdsButton : BaseBehaviour

@@ -1,11 +1,11 @@
 using Assests.SDKManager.Scripts.Services.GameData;
 using Core.Localisation;
 using Core.Utils;
-using DrawItReplayAPI;
 using DrawItServerObject;
 using Kanga.Market;
 using System.Collections.Generic;
 using UnityEngine;
+using WordPacks = DrawItServerObject.WordPacks;
 
 /// <summary>
 /// Word packs and word or pack display data, indexed by ID for lookups.
@@ -27,7 +27,6 @@ public class WordsManager : MonoSingleton<WordsManager>
 
     [SerializeField]
     private WordPackAccessor[] m_packAccessors;
-    private DrawItServerObject.WordPacks m_wordPacks;
 
     private Dictionary<string, WordPacks.Pack> m_wordPackDict = new Dictionary<string, WordPacks.Pack>();
     private Dictionary<string, WordAccessor> m_wordAccessorDict = new Dictionary<string, WordAccessor>();

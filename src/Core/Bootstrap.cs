@@ -7,23 +7,9 @@ using Core.Utils;
 using Core.Events;
 using UnityEngine;
 using Kanga.Market;
-using Core.Scenes;
-using Core.Facebook;
 using Kanga;
-using Core.Data.Session;
-using Core.Currency;
-using Core.SceneBlocking;
 using Assests.SDKManager.Scripts.Services.HapticFeedback;
 using Core.Localisation;
-using Core.Game.Environment;
-using Core.Machine;
-using Core.AssetLoading;
-using Core.Game.Dialogue;
-using Core.Data.Country;
-using Core.Game.Machine.DateTimeMachine;
-using Core.Utils.CrossPromo;
-using Core.Services.Assessment;
-using Core.Trophy;
 using Core.Game.AI;
 
 namespace Core

@@ -1,0 +1,8 @@
+using Core.Utils;
+
+namespace Core.Game.AI
+{
+	public class RandomAINameManager : MonoSingleton<RandomAINameManager>
+	{
+	}
+}

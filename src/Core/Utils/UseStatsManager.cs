@@ -1,0 +1,6 @@
+namespace Core.Utils
+{
+	public class UseStatsManager : MonoSingleton<UseStatsManager>
+	{
+	}
+}

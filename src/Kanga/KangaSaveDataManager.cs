@@ -1,0 +1,6 @@
+namespace Kanga.Utils
+{
+    public class KangaSaveDataManager : Core.Utils.SaveDataManager
+    {
+    }
+}
