@@ -1,6 +1,6 @@
 // The host's part: builds what the game's scene holds and brings it to life, as Unity would on
 // loading the scene.
-using System.Reflection;
+using System.Linq;
 using Core.Audio;
 using UnityEngine;
 
@@ -28,16 +28,11 @@ public static class Scene
         return bootStrap;
     }
 
+    /// <summary>
+    /// Fills a serialized field, as the scene file would.
+    /// </summary>
     static void Set(object target, string fieldName, object value)
     {
-        for (System.Type type = target.GetType(); type != null; type = type.BaseType)
-        {
-            FieldInfo field = type.GetField(fieldName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-            if (field != null)
-            {
-                field.SetValue(target, value);
-                return;
-            }
-        }
+        EngineHost.SerializedFields(target.GetType()).First(f => f.Name == fieldName).SetValue(target, value);
     }
 }

@@ -69,22 +69,20 @@ namespace Core.Audio
     public void SetSFXEnable(bool enabled, bool save, bool updateChannels)
     {
       SFXEnabled = enabled;
-      if (save)
-      {
-        SaveDataManager.SetBool(SFX_ENABLED, enabled);
-      }
-      if (updateChannels)
-      {
-        UpdateChannels();
-      }
+      Keep(SFX_ENABLED, enabled, save, updateChannels);
     }
 
     public void SetMusicEnable(bool enabled, bool save, bool updateChannels)
     {
       MusicEnabled = enabled;
+      Keep(MUSIC_ENABLED, enabled, save, updateChannels);
+    }
+
+    void Keep(string key, bool enabled, bool save, bool updateChannels)
+    {
       if (save)
       {
-        SaveDataManager.SetBool(MUSIC_ENABLED, enabled);
+        SaveDataManager.SetBool(key, enabled);
       }
       if (updateChannels)
       {
