@@ -111,9 +111,16 @@ public class PopupLevelUpReward : PopupBase
         // The continue button stays hidden until the configured delay passes.
         m_continueButtonObject.SetActive(false);
         StartCoroutine(ShowContinueButton());
-        // Subscribed on Awake and removed only in CloseAndReturn, so closing any other way leaves
-        // this handler on the static event.
+        // Subscribed on Awake and removed in CloseAndReturn and when the popup is destroyed.
         AdManager.AdRewardVideoFinished += OnDoubleCoinsPressedVideo;
+    }
+    /// <summary>
+    /// Removes the reward handler from the static event.
+    /// </summary>
+    protected override void OnDestroy()
+    {
+        base.OnDestroy();
+        AdManager.AdRewardVideoFinished -= OnDoubleCoinsPressedVideo;
     }
     /// <summary>
     /// Does the have item to unlock.

@@ -36,6 +36,14 @@ public class PopupNotEnoughCoinsForGatcha : PopupBase
         AdManager.AdRewardVideoFinished += AwardCoins;
     }
     /// <summary>
+    /// Removes the reward handler from the static event.
+    /// </summary>
+    protected override void OnDestroy()
+    {
+        base.OnDestroy();
+        AdManager.AdRewardVideoFinished -= AwardCoins;
+    }
+    /// <summary>
     /// Raises the close pressed event.
     /// </summary>
     public void OnClosePressed()

@@ -54,8 +54,13 @@ public class PrizeBoxCollectPopup : PopupBase
   {
     base.Awake();
     ShowButtons();
-    // Static event. The handler removes itself only after the matching reward arrives.
+    // Static event: the handler is removed when the popup is destroyed.
     AdManager.AdRewardVideoFinished += OnDoubleRewardVideo;
+  }
+  protected override void OnDestroy()
+  {
+    base.OnDestroy();
+    AdManager.AdRewardVideoFinished -= OnDoubleRewardVideo;
   }
 
   private void SendVIPCoinAnalytic()

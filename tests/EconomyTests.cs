@@ -76,4 +76,20 @@ public class EconomyTests : GameTest
         Assert.NotNull(Live<PrizeBoxCollectPopup>());
         Assert.Equal(1200, BankManager.Instance.GetCurrencyBalance("coin"));
     }
+
+    [Fact]
+    public void EachRewardPopupPaysItsVideoOnceAfterAnEarlierOneClosedAnotherWay()
+    {
+        Run("show PrizeBoxCollectPopup", "press PrizeBoxCollectPopup.OnCollectPressed");
+        Run("show PrizeBoxCollectPopup", "press PrizeBoxCollectPopup.OnDoublePressed");
+        Assert.Equal("1200", Run("press BankManager.GetCurrencyBalance coin").Trim());
+
+        Run("press SaveDataManager.SetInt level 4", "show PopupLevelUpReward", "back");
+        Run("show PopupLevelUpReward", "press PopupLevelUpReward.OnDoubleCoinsPressed");
+        Assert.Equal("1360", Run("press BankManager.GetCurrencyBalance coin").Trim());
+
+        Run("show PopupNotEnoughCoinsForGatcha", "back", "show PopupNotEnoughCoinsForGatcha");
+        Run("press PopupNotEnoughCoinsForGatcha.OnVideoForCoinsPressed");
+        Assert.Equal("1410", Run("press BankManager.GetCurrencyBalance coin").Trim());
+    }
 }
