@@ -49,6 +49,7 @@ public class ScreenAndPopupTests : GameTest
         Assert.True(PopupClearInterstitial.IsShowing());
         Assert.Equal(0f, Time.timeScale);
         Assert.True(Field<GameObject>(popup, "m_loadingObject").activeSelf);
+        Assert.False(Field<GameObject>(popup, "m_continueObject").activeSelf);
         Run("wait 0.1");
         Assert.False(Field<GameObject>(popup, "m_loadingObject").activeSelf);
         Assert.True(Field<GameObject>(popup, "m_continueObject").activeSelf);
@@ -75,13 +76,16 @@ public class ScreenAndPopupTests : GameTest
     [Fact]
     public void RemoveAdsButtonShowsUntilAdsAreRemoved()
     {
-        RemoveAdsButton button = new GameObject("RemoveAds").AddComponent<RemoveAdsButton>();
+        Run("press SaveDataManager.SetBool COMPLETED_FTUE true");
+        Restart();
+        Assert.True(ScreenManager.Instance.GetCurrentScreen().transform.GetChild(0).GetComponent<RemoveAdsButton>().gameObject.activeSelf);
         Assert.Contains("Sound: AUDIO_SFX_CONFIRM", Run("press RemoveAdsButton.OnNoAdsPurchasePress"));
-        Assert.True(button.gameObject.activeSelf);
         GameDataManager.GameNotAds = true;
-        RemoveAdsButton hidden = new GameObject("RemoveAds").AddComponent<RemoveAdsButton>();
+        Restart();
         EngineHost.Frame();
-        Assert.False(hidden.gameObject.activeSelf);
+        UI.Screen home = ScreenManager.Instance.GetCurrentScreen();
+        Assert.False(home.transform.GetChild(0).GetComponent<RemoveAdsButton>().gameObject.activeSelf);
+        Assert.True(home.gameObject.activeSelf);
     }
 
     [Fact]

@@ -71,7 +71,7 @@ namespace UnityEngine
 
     /// <summary>
     /// Resources/&lt;path&gt;.json holds a ScriptableObject's serialized fields, a prefab as
-    /// { "ComponentType": { fields } }, or a TextAsset's text. A prefab with no file is a blank
+    /// { "ComponentType": { fields }, "ChildName": { the child in the same form } }, or a TextAsset's text. A prefab with no file is a blank
     /// placeholder: a GameObject with the asked component.
     /// </summary>
     public static class Resources
@@ -131,14 +131,29 @@ namespace UnityEngine
                 s_serializer.Populate(new StringReader(text), asset);
                 return asset;
             }
-            GameObject prefab = new GameObject(name, false);
-            foreach (JProperty property in JObject.Parse(text).Properties())
+            return Build(new GameObject(name, false), JObject.Parse(text));
+        }
+
+        /// <summary>
+        /// A property named after a component type adds that component with its fields; any other
+        /// name is a child object of that name, written in the same form.
+        /// </summary>
+        static GameObject Build(GameObject gameObject, JObject json)
+        {
+            foreach (JProperty property in json.Properties())
             {
-                Type componentType = typeof(Object).Assembly.GetTypes().First(t => t.Name == property.Name && !t.IsNested);
-                s_serializer.Populate(property.Value.CreateReader(), prefab.AddComponent(componentType));
+                Type componentType = typeof(Object).Assembly.GetTypes().FirstOrDefault(t => t.Name == property.Name && !t.IsNested);
+                if (componentType == null)
+                {
+                    Build(new GameObject(property.Name, false), (JObject)property.Value).transform.SetParent(gameObject.transform);
+                }
+                else
+                {
+                    s_serializer.Populate(property.Value.CreateReader(), gameObject.AddComponent(componentType));
+                }
             }
-            FillBlanks(prefab, 0);
-            return prefab;
+            FillBlanks(gameObject, 0);
+            return gameObject;
         }
 
         /// <summary>
