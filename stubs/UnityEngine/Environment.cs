@@ -14,11 +14,7 @@ namespace UnityEngine
 
         public static float timeScale { get; set; } = 1f;
 
-        public static float time { get { return (float)s_time; } }
-
         public static float deltaTime { get; private set; }
-
-        public static float realtimeSinceStartup { get { return (float)s_realtime; } }
 
         internal static void Advance(double seconds)
         {
@@ -98,16 +94,6 @@ namespace UnityEngine
         public static void Log(object message)
         {
             Console.WriteLine(message);
-        }
-
-        public static void LogWarning(object message)
-        {
-            Console.WriteLine("Warning: " + message);
-        }
-
-        public static void LogError(object message)
-        {
-            Console.WriteLine("Error: " + message);
         }
 
         public static void LogException(Exception exception)
