@@ -66,8 +66,8 @@ namespace UnityEngine
 
     /// <summary>
     /// Resources/&lt;path&gt;.json holds a ScriptableObject's serialized fields, a prefab as
-    /// { "ComponentType": { fields }, "ChildName": { the child in the same form } }, or a TextAsset's text. A prefab with no file is a blank
-    /// placeholder: a GameObject with the asked component.
+    /// { "ComponentType": { fields }, "ChildName": { the child in the same form } }, or a TextAsset's
+    /// text. A prefab with no file is a blank placeholder: a GameObject with the asked component.
     /// </summary>
     public static class Resources
     {
