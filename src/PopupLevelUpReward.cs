@@ -48,8 +48,7 @@ public class PopupLevelUpReward : PopupBase
         m_coinsText.text = m_coinsEarned.ToString();
         m_levelText.text = XPManager.Instance.GetLevel().ToString();
 
-        // The check only finds a character the player does not yet own, while the loop below does
-        // not test ownership.
+        // The check and the loop below both find the first character the player does not yet own.
         if (!DoesHaveItemToUnlock())
         {
             m_animator.PlayAnimation(ANIM_COINREWARD);
@@ -65,16 +64,15 @@ public class PopupLevelUpReward : PopupBase
             CharacterThemeAccessor  thumbnailAccessor = null;
             int level = XPManager.Instance.GetLevel();
 
-            // The inner break leaves only the code loop, so a later product at the same level can
-            // overwrite newInvItem and the portrait.
+            // Once a character is found, later products at the same level are passed over.
             foreach (Product product in productList)
             {
-                if (level == product.extraData.levelUnlockRequirement)
+                if (!thumbnailAccessor && level == product.extraData.levelUnlockRequirement)
                 {
                     foreach (string invItemCode in product.GetInventoryItemCodes())
                     {
                         newInvItem = InventoryItemManager.Instance.GetInventoryItem(invItemCode);
-                        if (newInvItem != null)
+                        if (newInvItem != null && !InventoryItemManager.Instance.GetPlayerOwnsInventoryItem(newInvItem))
                         {
                             thumbnailAccessor = InventoryItemThemeManager.Instance.GetItemInformation(newInvItem.clientID) as CharacterThemeAccessor;
                             if (thumbnailAccessor)
@@ -91,8 +89,7 @@ public class PopupLevelUpReward : PopupBase
                 }
             }
 
-            // newInvItem holds the last code looked up, even one with no character accessor, and
-            // it is still granted and may be equipped.
+            // newInvItem is the character shown, granted and, when set, equipped.
             if (newInvItem != null)
             {
                 // The character is granted once per Awake with a count of one, before the player

@@ -9,7 +9,7 @@ public class RemoveAdsButton : BaseBehaviour
 
 	protected override void Awake ()
 	{
-		base.Start();
+		base.Awake();
 
 	}
 

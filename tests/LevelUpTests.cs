@@ -59,4 +59,18 @@ public class LevelUpTests : GameTest
         Assert.Equal("animation CoinReward", Animation(Live<PopupLevelUpReward>(), "m_animator"));
         Assert.Equal(1, PlayerPrefs.GetInt("inventory_inv_PirateCharacter"));
     }
+
+    [Fact]
+    public void CharacterLevelGrantsTheFirstCharacterNotYetOwned()
+    {
+        PlayerPrefs.SetInt("level", 5);
+        ProductManager.Instance.GetProductWithClientID("PirateCharacter").inventoryItemCodes = new[] { "inv_KingCharacter", "inv_PirateCharacter" };
+        ProductManager.Instance.GetProductWithClientID("UnicornCharacter").extraData.levelUnlockRequirement = 5;
+        Run("show PopupLevelUpReward");
+        Assert.Equal("PirateCharacter_portrait", Field<Image>(Live<PopupLevelUpReward>(), "m_characterImage").sprite.name);
+        Assert.Equal(1, PlayerPrefs.GetInt("inventory_inv_PirateCharacter"));
+        Assert.Equal(1, PlayerPrefs.GetInt("inventory_inv_KingCharacter"));
+        Assert.Equal(0, PlayerPrefs.GetInt("inventory_inv_UnicornCharacter"));
+        Assert.Equal("PirateCharacter", DrawItThemeUtils.Instance.GetCurrentlyEquippedBallID());
+    }
 }

@@ -20,6 +20,7 @@ namespace Core.Audio
     public AudioClipReference(string s, int i)
     {
       name = s;
+      id = i;
       isMain = true;
     }
 
