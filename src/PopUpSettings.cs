@@ -31,7 +31,7 @@ public class PopUpSettings : PopupBase
     private GameObject m_restorePurchasesButton;
 
     [SerializeField]
-    private GameObject m_ReoeemCodeButton;
+    private GameObject m_RedeemCodeButton;
 
     [SerializeField]
     private GameObject m_Email;
@@ -133,9 +133,9 @@ public class PopUpSettings : PopupBase
     public void InitButton()
     {
 #if UNITY_ANDROID
-        m_ReoeemCodeButton.SetActive(false);
+        m_RedeemCodeButton.SetActive(false);
 #else
-        m_ReoeemCodeButton.SetActive(true);
+        m_RedeemCodeButton.SetActive(true);
 #endif
     }
 
@@ -183,11 +183,11 @@ public class PopUpSettings : PopupBase
         Application.OpenURL("http://games.publisher.example/en/PrivacyPolicy.html");
     }
 
-    public void OnReoeemCooePressed()
+    public void OnRedeemCodePressed()
     {
         Close();
         MonoSingleton<AudioManager>.Instance.PlayOneShot(AudioClips.AUDIO_SFX_CONFIRM, -1, 1f);
-        PopupBase.ShowPopup<PopupReoeemCooe>("Prefabs/Popups/PopupReoeemCooe", null);
+        PopupBase.ShowPopup<PopupRedeemCode>("Prefabs/Popups/PopupRedeemCode", null);
     }
 
     private void CreateEmail()

@@ -68,27 +68,27 @@ public class SettingsTests : GameTest
         bool loadingShown = false;
         RedeemCodeManager.ReddemCodeFinished += result =>
         {
-            CanvasGroup group = Field<CanvasGroup>(Live<PopupReoeemCooe>(), "loadingGroup");
+            CanvasGroup group = Field<CanvasGroup>(Live<PopupRedeemCode>(), "loadingGroup");
             loadingShown = group.gameObject.activeSelf && group.alpha == 1;
         };
-        Run("show PopUpSettings", "press PopUpSettings.OnReoeemCooePressed");
-        PopupReoeemCooe popup = Live<PopupReoeemCooe>();
+        Run("show PopUpSettings", "press PopUpSettings.OnRedeemCodePressed");
+        PopupRedeemCode popup = Live<PopupRedeemCode>();
         Assert.Null(Live<PopUpSettings>());
         CanvasGroup loading = Field<CanvasGroup>(popup, "loadingGroup");
-        Run("press PopupReoeemCooe.GetReoeemCooe");
+        Run("press PopupRedeemCode.GetRedeemCode");
         Assert.True(loadingShown);
         Assert.True(Field<Text>(popup, "_textNotNow").gameObject.activeSelf);
 
         Field<Text>(popup, "_textNotNow").gameObject.SetActive(false);
-        Run("type PopupReoeemCooe._textInputField FREEUNICORN", "press PopupReoeemCooe.GetReoeemCooe");
+        Run("type PopupRedeemCode._textInputField FREEUNICORN", "press PopupRedeemCode.GetRedeemCode");
         Assert.Contains("checking \"FREEUNICORN\"", Log);
         Assert.False(loading.gameObject.activeSelf);
         Assert.Equal("", Field<InputField>(popup, "_textInputField").text);
         Assert.True(Field<Text>(popup, "_textNotNow").gameObject.activeSelf);
 
         RedeemCodeManager.Instance.answer = GameGlobalConfig.Convert_Unicorn_Character + "|42";
-        Run("type PopupReoeemCooe._textInputField GOODCODE", "press PopupReoeemCooe.GetReoeemCooe");
-        Assert.Null(Live<PopupReoeemCooe>());
+        Run("type PopupRedeemCode._textInputField GOODCODE", "press PopupRedeemCode.GetRedeemCode");
+        Assert.Null(Live<PopupRedeemCode>());
         Assert.NotNull(Live<PopupUnicornCharacter>());
         Assert.True(InventoryItemManager.Instance.GetPlayerOwnsInventoryItem(InventoryItemManager.Instance.GetInventoryItemWithClientID("UnicornCharacter")));
         Assert.Equal("UnicornCharacter", DrawItThemeUtils.Instance.GetCurrentlyEquippedBallID());

@@ -16,9 +16,9 @@ using Assests.SDKManager.Scripts.Services.Extentions;
 ///<summary>
 /// Lets the player enter a redeem code
 ///</summary>
-public class PopupReoeemCooe : PopupBase  {
+public class PopupRedeemCode : PopupBase  {
 	
-	public const string PREFAB_NAME = "Prefabs/Popups/PopupReoeemCooe";
+	public const string PREFAB_NAME = "Prefabs/Popups/PopupRedeemCode";
 
     const string SFX_CONFIRM = "AUDIO_SFX_CONFIRM";
     const string AUDIO_SFX_NOT_NOW = "AUDIO_SFX_NOT_NOW";
@@ -54,7 +54,7 @@ public class PopupReoeemCooe : PopupBase  {
 
     #region UIFunction
 
-    public void GetReoeemCooe()
+    public void GetRedeemCode()
     {
         // The loading overlay stays until ReddemCodeFinished hides it.
         loadingGroup.gameObject.SetActive(true);
