@@ -41,7 +41,7 @@ public class GridWordPackCell : MonoBehaviour
         // Config must run before Refresh, since Setup reads m_packInvItem and looks the pack up by
         // its code.
         Pack pack =  WordsManager.Instance.GetPack(m_packInvItem.code);
-        if(m_packInvItem.itemRarityID == "drawit_item_rarity_vip_pack")
+        if(m_packInvItem.itemRarityID == WordsManager.RARITY_VIP)
         {
             Debug.Log(m_packInvItem.code);
         }
@@ -50,7 +50,7 @@ public class GridWordPackCell : MonoBehaviour
         m_iconImage.texture = accessor.displayTexture;
         // The VIP icon is only ever switched on here, never off, so a reused cell keeps it shown
         // after a non-VIP pack.
-        if(m_packInvItem.itemRarityID == "drawit_item_rarity_vip_pack")
+        if(m_packInvItem.itemRarityID == WordsManager.RARITY_VIP)
         {
             VipIcon.SetActive(true);
         }

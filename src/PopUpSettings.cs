@@ -187,7 +187,7 @@ public class PopUpSettings : PopupBase
     {
         Close();
         MonoSingleton<AudioManager>.Instance.PlayOneShot(AudioClips.AUDIO_SFX_CONFIRM, -1, 1f);
-        PopupBase.ShowPopup<PopupRedeemCode>("Prefabs/Popups/PopupRedeemCode", null);
+        PopupBase.ShowPopup<PopupRedeemCode>(PopupRedeemCode.PREFAB_NAME, null);
     }
 
     private void CreateEmail()

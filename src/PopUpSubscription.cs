@@ -173,7 +173,7 @@ public class PopUpSubscription : PopupBase {
 	public void NoadsFinished()
 	{
 		Assests.SDKManager.Scripts.Services.Extentions.MonoSingleton<AdManager>.Instance.CloseBannerAd();
-		PrizeBoxCollectPopup curPopUp = ShowPopup<PrizeBoxCollectPopup>("Prefabs/Popups/PrizeBoxCollectPopup", null);
+		PrizeBoxCollectPopup curPopUp = ShowPopup<PrizeBoxCollectPopup>(PrizeBoxCollectPopup.PREFAB_NAME, null);
 		CommonClose();
 	}
 

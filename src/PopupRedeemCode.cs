@@ -103,7 +103,7 @@ public class PopupRedeemCode : PopupBase  {
         // Closing disables this popup and unsubscribes it before the unicorn popup opens.
         Close();
         AudioManager.Instance.PlayOneShot(AudioClips.AUDIO_SFX_CONFIRM, -1);
-        PopupBase.ShowPopup<PopupUnicornCharacter>("Prefabs/Popups/PopupUnicornCharacter");
+        PopupBase.ShowPopup<PopupUnicornCharacter>(PopupUnicornCharacter.PREFAB_NAME);
         ProductManager.Instance.UnLockUnicornCharacter();
     }
     #endregion

@@ -85,7 +85,7 @@ public class PrizeBoxCollectPopup : PopupBase
     }
     else
     {
-      PopupBase.ShowPopup<PopUpNoConnection>("Prefabs/PopUps/PopUpNoConnection", null);
+      PopupBase.ShowPopup<PopUpNoConnection>(PopUpNoConnection.PREFAB_NAME, null);
     }
   }
   void OnDoubleRewardVideo(string s)
