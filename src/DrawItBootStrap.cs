@@ -187,7 +187,7 @@ public class DrawItBootStrap : Core.Bootstrap
         // next day gives 24.0 hours and the prize shows.
         if ((UnbiasedTime.Instance.Now() - System.Convert.ToDateTime(SaveDataManager.GetString("VipTime", ProductManager.Instance.VipTime))).TotalHours >= 24.0)
         {
-            PrizeBoxCollectPopup popup = PopupBase.ShowPopup<PrizeBoxCollectPopup>(PrizeBoxCollectPopup.PREFAB_NAME, null);
+            PopupBase.ShowPopup<PrizeBoxCollectPopup>(PrizeBoxCollectPopup.PREFAB_NAME, null);
             // The stored time is reset only when the prize is shown, so the next 24-hour window
             // starts from this collection.
             ProductManager.Instance.VipTime = UnbiasedTime.Instance.Now().ToString();

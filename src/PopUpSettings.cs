@@ -193,11 +193,9 @@ public class PopUpSettings : PopupBase
     private void CreateEmail()
     {
 #if UNITY_ANDROID
-        string URL = "mailto:feedback@studio.example";
-        Application.OpenURL(URL);
+        Application.OpenURL("mailto:feedback@studio.example");
 #elif UNITY_IOS
-        string str = "mailto:feedback@studio.example";
-        Application.OpenURL(str);
+        Application.OpenURL("mailto:feedback@studio.example");
 #endif
     }
 

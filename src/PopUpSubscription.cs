@@ -38,8 +38,6 @@ public class PopUpSubscription : PopupBase {
 	{
 		base.Awake ();
 
-		Product product = ProductManager.Instance.GetProductWithClientID ("com.alvara.drawit_vip");
-
 		m_smallPrint.text = TextManager.Get ("SubscriptionPopup.SmallPrintAndroid");
 
 		UIEvents.SendSubscriptionOpened ();
@@ -138,13 +136,9 @@ public class PopUpSubscription : PopupBase {
 	public void OnPrivacyAndTermsPressed()
 	{
 		Core.Utils.MonoSingleton<Core.Audio.AudioManager>.Instance.PlayOneShot("AUDIO_SFX_CONFIRM", 2, 1.0f);
-
-		GameSettings settings = GameSettingsManager.Instance.GetGameSettings();
 	}
 	protected static bool CheckCanShowRequirement()
 	{
-		GameSettings settings = GameSettingsManager.Instance.GetGameSettings();
-
 		if (!s_shownThisSession)
 			return false;
 		return false;
@@ -173,7 +167,7 @@ public class PopUpSubscription : PopupBase {
 	public void NoadsFinished()
 	{
 		Assests.SDKManager.Scripts.Services.Extentions.MonoSingleton<AdManager>.Instance.CloseBannerAd();
-		PrizeBoxCollectPopup curPopUp = ShowPopup<PrizeBoxCollectPopup>(PrizeBoxCollectPopup.PREFAB_NAME, null);
+		ShowPopup<PrizeBoxCollectPopup>(PrizeBoxCollectPopup.PREFAB_NAME, null);
 		CommonClose();
 	}
 
