@@ -178,9 +178,9 @@ public class DrawItBootStrap : Core.Bootstrap
     {
         Debug.Log("HomeScreen");
 
-        KangaObjects.Product productWord = ProductManager.Instance.GetProductWithClientID("UnicornCharacter");
+        KangaObjects.Product productUnicorn = ProductManager.Instance.GetProductWithClientID("UnicornCharacter");
         AdManager.Instance.CloseBannerAd();
-        InventoryItemManager.Instance.PurchaseInventoryItemsFromProduct(productWord);
+        InventoryItemManager.Instance.PurchaseInventoryItemsFromProduct(productUnicorn);
         DrawItThemeUtils.Instance.HandleProductsFetched();
         // Elapsed time uses UnbiasedTime so changing the device clock does not shorten the wait;
         // the stored string must parse with Convert.ToDateTime. Example: stored 10:00, now 10:00

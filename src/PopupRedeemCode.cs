@@ -78,11 +78,11 @@ public class PopupRedeemCode : PopupBase  {
         _textInputField.text = string.Empty;
         if (!string.IsNullOrEmpty(strParam))
         {
-            // The result is expected as "result|rewardId"; a string without '|' makes array[1]
+            // The result is expected as "result|rewardId"; a string without '|' makes parts[1]
             // throw.
-            string[] array = strParam.Split('|');
-            string result = array[0];
-            string rewardId = array[1];
+            string[] parts = strParam.Split('|');
+            string result = parts[0];
+            string rewardId = parts[1];
             if (result.Equals(GameGlobalConfig.Convert_Unicorn_Character))
             {
                 OnUnicornCharacterPressed();
