@@ -145,14 +145,14 @@ namespace Core
 			RandomAINameManager.Instance.Touch();
 		}
 
+		/// <summary>
+		/// Intentionally empty; inheritors override it to set up products.
+		/// </summary>
 		protected virtual void InitProductManager()
 		{
 			
 		}
 
-		/// <summary>
-		/// Intentionally empty; inheritors override it to set up products.
-		/// </summary>
 		protected virtual void InitBankManager()
 		{
 			// Bank Manager needs to be setup before cloud is run.
